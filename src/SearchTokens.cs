@@ -1,0 +1,105 @@
+#nullable enable
+
+using Enum = System.Enum;
+
+namespace WelsaDex.Sdk
+{
+    /// <summary>
+    /// Search criteria with the same field set as GetTokenList. Each field is sent only if it was
+    /// assigned.
+    /// </summary>
+    public class SearchTokens : IGraphQlInputObject
+    {
+        private InputPropertyInfo _tokenKey;
+        private InputPropertyInfo _identifier;
+        private InputPropertyInfo _tokenType;
+        private InputPropertyInfo _referenceIds;
+        private InputPropertyInfo _crossReferenceIds;
+        private InputPropertyInfo _status;
+        private InputPropertyInfo _jObjectType;
+
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<string>))]
+        public QueryBuilderParameter<string> TokenKey
+        {
+            get { return (QueryBuilderParameter<string>)_tokenKey.Value; }
+            set { _tokenKey = new InputPropertyInfo { Name = "tokenKey", Value = value }; }
+        }
+
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<string>))]
+        public QueryBuilderParameter<string> Identifier
+        {
+            get { return (QueryBuilderParameter<string>)_identifier.Value; }
+            set { _identifier = new InputPropertyInfo { Name = "identifier", Value = value }; }
+        }
+
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<string>))]
+        public QueryBuilderParameter<string> TokenType
+        {
+            get { return (QueryBuilderParameter<string>)_tokenType.Value; }
+            set { _tokenType = new InputPropertyInfo { Name = "tokenType", Value = value }; }
+        }
+
+        /// <summary>
+        /// Assigning an empty collection still sends the field, as an empty list.
+        /// </summary>
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<System.Collections.Generic.ICollection<string>>))]
+        public QueryBuilderParameter<System.Collections.Generic.ICollection<string>> ReferenceIds
+        {
+            get { return (QueryBuilderParameter<System.Collections.Generic.ICollection<string>>)_referenceIds.Value; }
+            set { _referenceIds = new InputPropertyInfo { Name = "referenceIds", Value = value }; }
+        }
+
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<System.Collections.Generic.ICollection<string>>))]
+        public QueryBuilderParameter<System.Collections.Generic.ICollection<string>> CrossReferenceIds
+        {
+            get { return (QueryBuilderParameter<System.Collections.Generic.ICollection<string>>)_crossReferenceIds.Value; }
+            set { _crossReferenceIds = new InputPropertyInfo { Name = "crossReferenceIds", Value = value }; }
+        }
+
+        /// <summary>
+        /// The status list allows null elements because the element type is nullable TokenStatus.
+        /// </summary>
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<System.Collections.Generic.ICollection<TokenStatus?>>))]
+        public QueryBuilderParameter<System.Collections.Generic.ICollection<TokenStatus?>> Status
+        {
+            get { return (QueryBuilderParameter<System.Collections.Generic.ICollection<TokenStatus?>>)_status.Value; }
+            // The setter stores whatever value it is given, including null, and sends it.
+            set { _status = new InputPropertyInfo { Name = "status", Value = value }; }
+        }
+
+        [Newtonsoft.Json.JsonConverter(typeof(QueryBuilderParameterConverter<string>))]
+        public QueryBuilderParameter<string> JObjectType
+        {
+            get { return (QueryBuilderParameter<string>)_jObjectType.Value; }
+            set { _jObjectType = new InputPropertyInfo { Name = "jObjectType", Value = value }; }
+        }
+
+        /// <summary>
+        /// Yields assigned fields only, in declaration order. If nothing was set, the sequence is
+        /// empty.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<InputPropertyInfo> IGraphQlInputObject.GetPropertyValues()
+        {
+            if (_tokenKey.Name != null)
+                yield return _tokenKey;
+
+            if (_identifier.Name != null)
+                yield return _identifier;
+
+            if (_tokenType.Name != null)
+                yield return _tokenType;
+
+            if (_referenceIds.Name != null)
+                yield return _referenceIds;
+
+            if (_crossReferenceIds.Name != null)
+                yield return _crossReferenceIds;
+
+            if (_status.Name != null)
+                yield return _status;
+
+            if (_jObjectType.Name != null)
+                yield return _jObjectType;
+        }
+    }
+}
