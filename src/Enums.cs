@@ -1,4 +1,6 @@
 using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace WelsaDex.Sdk;
 
@@ -6,6 +8,7 @@ namespace WelsaDex.Sdk;
 /// EnumMember values carry the upper-case names used on the wire; renaming them changes what is
 /// sent and parsed.
 /// </summary>
+[JsonConverter(typeof(StringEnumConverter))]
 public enum SearchOrderType
 {
     [EnumMember(Value = "ASCENDING")]
@@ -19,6 +22,7 @@ public enum SearchOrderType
 /// Numeric values are fixed explicitly so stored or serialized integers keep their meaning if
 /// members are reordered.
 /// </summary>
+[JsonConverter(typeof(StringEnumConverter))]
 public enum TokenStatus
 {
     [EnumMember(Value = "CREATED")]
@@ -31,6 +35,7 @@ public enum TokenStatus
     Deleted = 2
 }
 
+[JsonConverter(typeof(StringEnumConverter))]
 public enum UserLoginStatus
 {
     [EnumMember(Value = "INACTIVE")]
@@ -40,6 +45,7 @@ public enum UserLoginStatus
     Active = 1
 }
 
+[JsonConverter(typeof(StringEnumConverter))]
 public enum UserLoginType
 {
     [EnumMember(Value = "TEST")]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GraphQL.Client.Abstractions.Utilities;
 // ReSharper disable RedundantNameQualifier
 // ReSharper disable InconsistentNaming
 namespace WelsaDex.Sdk 
