@@ -57,10 +57,13 @@ public class WelsaDexGraphQlClient : IWelsaDexGraphQlClient
         if (_settings.DryRun)
             return Task.FromResult(new QueueResponse { Code = HttpStatusCode.OK, Message = DryRunMessage });
 
-        _queueMessage.OperationName = queueRequest.OperationName;
-        _queueMessage.Query = queueRequest.Query;
-        _queueMessage.Variables = JsonDocument.Parse(JsonConvert.SerializeObject(queueRequest.Variables));
-        _queueManager.SendWelsaDexMessage(_queueMessage);
+        _queueManager.SendWelsaDexMessage(new WelsaDexQueueMessage
+        {
+            OperationName = queueRequest.OperationName,
+            Query = queueRequest.Query,
+            Variables = JsonDocument.Parse(JsonConvert.SerializeObject(queueRequest.Variables)),
+            Headers = _queueMessage.Headers
+        });
         return Task.FromResult(new QueueResponse { Code = HttpStatusCode.Accepted });
     }
 }

@@ -7,23 +7,25 @@ using WelsaDex.Sdk.Queue;
 namespace WelsaDex.Sdk.Tests;
 
 /// <summary>
-/// Wires the SDK as a host does: logging, WelsaDexSettings, WelsaDexQueueSettings pointed at the local broker, AddWelsaDexClient.
+/// Wires the SDK as a host does: logging, WelsaDexSettings, WelsaDexQueueSettings pointed at the local broker, AddWelsaDexClient,
+/// then any registrations of the host's own.
 /// </summary>
 public static class Host
 {
     public static ServiceProvider Create(TestLogs logs = null, Action<WelsaDexSettings> settings = null,
-        Action<WelsaDexQueueSettings> queueSettings = null)
+        Action<WelsaDexQueueSettings> queueSettings = null, Action<IServiceCollection> services = null)
     {
         var welsaDexSettings = new WelsaDexSettings { ApplicationName = "sdk-tests" };
         settings?.Invoke(welsaDexSettings);
         var welsaDexQueueSettings = new WelsaDexQueueSettings { HostName = "localhost", UserName = "guest", Password = "guest" };
         queueSettings?.Invoke(welsaDexQueueSettings);
-        return new ServiceCollection()
+        var collection = new ServiceCollection()
             .AddLogging(builder => builder.AddProvider(logs ?? new TestLogs()))
             .AddSingleton(welsaDexSettings)
             .AddSingleton(welsaDexQueueSettings)
-            .AddWelsaDexClient()
-            .BuildServiceProvider();
+            .AddWelsaDexClient();
+        services?.Invoke(collection);
+        return collection.BuildServiceProvider();
     }
 }
 

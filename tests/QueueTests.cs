@@ -58,6 +58,25 @@ public class QueueTests : IDisposable
         Assert.Equal("sdk-tests", message.GetProperty("Headers").GetProperty("AppId").GetString());
     }
 
+    private class KeptMessages : List<WelsaDexQueueMessage>, IWelsaDexQueueManager
+    {
+        public void SendWelsaDexMessage<T>(T message) where T : class => Add(message as WelsaDexQueueMessage);
+    }
+
+    [Fact]
+    public async Task EachQueueRequestPublishesAMessageOfItsOwn()
+    {
+        var kept = new KeptMessages();
+        using var services = Host.Create(services: s => s.AddSingleton<IWelsaDexQueueManager>(kept));
+        var client = services.GetRequiredService<IWelsaDexGraphQlClient>();
+
+        await client.Request(new QueueRequest { OperationName = "ApplyToken", Query = "mutation ApplyToken{token{applyToken}}" });
+        await client.Request(new QueueRequest { OperationName = "ValidateToken", Query = "mutation ValidateToken{token{validateToken}}" });
+
+        Assert.Equal("ApplyToken", kept[0].OperationName);
+        Assert.Equal("mutation ApplyToken{token{applyToken}}", kept[0].Query);
+    }
+
     [Fact]
     public void NullMessageIsDroppedAndFailuresAreLoggedNotThrown()
     {

@@ -6,7 +6,8 @@ var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddHttpContextAccessor();
 builder.Services.AddGraphQL(graphQl => graphQl
     .AddAutoSchema<WelsaDexApi.Queries>(schema => schema.WithMutation<WelsaDexApi.Mutations>())
-    .AddSystemTextJson());
+    .AddSystemTextJson()
+    .AddErrorInfoProvider(new WelsaDexApi.StatusCodeErrorInfoProvider()));
 
 var app = builder.Build();
 // One request at a time, so the in-memory store needs no locks.

@@ -2,6 +2,7 @@
 // in-memory store. Errors carry an HTTP status number as extensions.code.
 using System.Reflection;
 using GraphQL;
+using GraphQL.Execution;
 
 namespace WelsaDexApi;
 
@@ -222,4 +223,20 @@ internal static class Store
                                    (input.TokenType == null || t.TokenType == input.TokenType) &&
                                    t.Status == TokenStatus.Created &&
                                    (t.ExpireUtc == null || t.ExpireUtc > DateTime.UtcNow));
+}
+
+/// <summary>
+/// Answers as the API does: every error's extensions.code is an HTTP status number, 400 for a request that
+/// fails parsing or validation and 500 for an unhandled error. GraphQL.NET's text codes stay in "codes".
+/// </summary>
+public class StatusCodeErrorInfoProvider : ErrorInfoProvider
+{
+    public override ErrorInfo GetInfo(ExecutionError executionError)
+    {
+        var info = base.GetInfo(executionError);
+        info.Extensions ??= new Dictionary<string, object>();
+        info.Extensions["code"] = int.TryParse(executionError.Code, out var status) ? status
+            : executionError is DocumentError ? 400 : 500;
+        return info;
+    }
 }
