@@ -4,7 +4,7 @@ using GraphQL.Client.Http;
 namespace WelsaDex.Sdk;
 
 /// <summary>
-/// The HTTP GraphQL client for the WelsaDex API; AddWelsaDexClient builds it per scope with the
+/// The HTTP GraphQL client for the WelsaDex API; AddWelsaDexClient builds it once with the
 /// endpoint and the AppId header from WelsaDexSettings.
 /// </summary>
 public class WelsaDexGraphQLHttpClient : GraphQLHttpClient

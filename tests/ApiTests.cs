@@ -152,5 +152,10 @@ public class ApiTests : IDisposable
         Assert.Equal("ref-0", Assert.Single(page.Results).ReferenceId);
 
         Assert.False(string.IsNullOrEmpty(await Send<string>("WelsaDexEnvironment", "query WelsaDexEnvironment{welsaDexEnvironment}")));
+
+        var dated = await CreateToken("2024-01-02T03:04:05+02:00");
+        var datedOne = await Send<Token>("GetToken", "query GetToken($getInput:GetToken!){token{getToken(getInput:$getInput)" + fields + "}}",
+            new { getInput = new GetToken { TokenKey = dated.TokenKey } });
+        Assert.Equal("2024-01-02T03:04:05+02:00", datedOne.ReferenceId);
     }
 }

@@ -8,7 +8,7 @@ namespace WelsaDex.Sdk.Tests;
 
 /// <summary>
 /// Wires the SDK as a host does: logging, WelsaDexSettings, WelsaDexQueueSettings pointed at the local broker, AddWelsaDexClient,
-/// then any registrations of the host's own.
+/// then any registrations of the host's own, with the service checks that a Development host makes.
 /// </summary>
 public static class Host
 {
@@ -25,7 +25,7 @@ public static class Host
             .AddSingleton(welsaDexQueueSettings)
             .AddWelsaDexClient();
         services?.Invoke(collection);
-        return collection.BuildServiceProvider();
+        return collection.BuildServiceProvider(new ServiceProviderOptions { ValidateScopes = true, ValidateOnBuild = true });
     }
 }
 

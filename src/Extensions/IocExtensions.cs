@@ -13,7 +13,7 @@ public static class IocExtensions
     /// </summary>
     public static IServiceCollection AddWelsaDexClient(this IServiceCollection services)
     {
-        // Registers the named "WelsaDex" client used by the scoped GraphQL client below.
+        // Registers the named "WelsaDex" client used by the GraphQL client below.
         services
             .AddHttpClient<IWelsaDexGraphQlClient, WelsaDexGraphQlClient>("WelsaDex");
         // This singleton registration follows the typed-client registration, so it is the one
@@ -44,7 +44,7 @@ public static class IocExtensions
             // Connects lazily, on first resolution, and throws there if the broker is unreachable.
             return factory.CreateConnection();
         });
-        services.AddScoped(provider =>
+        services.AddSingleton(provider =>
         {
             // WelsaDexSettings must also be registered by the host.
             var welsaDexSettings = provider.GetService<WelsaDexSettings>();
@@ -59,7 +59,7 @@ public static class IocExtensions
             };
             return new WelsaDexGraphQLHttpClient(options, new NewtonsoftJsonSerializer(), httpClient);
         });
-        services.AddScoped(provider =>
+        services.AddSingleton(provider =>
         {
             var welsaDexSettings = provider.GetService<WelsaDexSettings>();
             var welsaDexQueueMessage = new WelsaDexQueueMessage();

@@ -8,5 +8,6 @@ public class NewtonsoftJsonSerializer : IGraphQLJsonSerializer
 {
     public string SerializeToString(GraphQLRequest request) => JsonConvert.SerializeObject(request);
 
-    public GraphQLResponse<T> DeserializeResponse<T>(string json) => JsonConvert.DeserializeObject<GraphQLResponse<T>>(json);
+    public GraphQLResponse<T> DeserializeResponse<T>(string json) => JsonConvert.DeserializeObject<GraphQLResponse<T>>(json,
+        new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 }
