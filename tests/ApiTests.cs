@@ -130,8 +130,9 @@ public class ApiTests : IDisposable
         for (var i = 0; i < 3; i++)
             tokens.Add(await CreateToken("ref-" + i));
         const string fields = "{tokenKey referenceId status}";
+        const string getToken = "query GetToken($getInput:GetToken!){token{getToken(getInput:$getInput)" + fields + "}}";
 
-        var one = await Send<Token>("GetToken", "query GetToken($getInput:GetToken!){token{getToken(getInput:$getInput)" + fields + "}}",
+        var one = await Send<Token>("GetToken", getToken,
             new { getInput = new GetToken { TokenKey = tokens[1].TokenKey } });
         Assert.Equal("ref-1", one.ReferenceId);
 
@@ -154,7 +155,7 @@ public class ApiTests : IDisposable
         Assert.False(string.IsNullOrEmpty(await Send<string>("WelsaDexEnvironment", "query WelsaDexEnvironment{welsaDexEnvironment}")));
 
         var dated = await CreateToken("2024-01-02T03:04:05+02:00");
-        var datedOne = await Send<Token>("GetToken", "query GetToken($getInput:GetToken!){token{getToken(getInput:$getInput)" + fields + "}}",
+        var datedOne = await Send<Token>("GetToken", getToken,
             new { getInput = new GetToken { TokenKey = dated.TokenKey } });
         Assert.Equal("2024-01-02T03:04:05+02:00", datedOne.ReferenceId);
     }
