@@ -59,7 +59,7 @@ internal static class GraphQlClientExtensions
                         });
                 // Code stays the error code when one was set; otherwise it is 200.
                 responseModel.Code = httpStatusCode == HttpStatusCode.OK
-                    ? (HttpStatusCode)200
+                    ? HttpStatusCode.OK
                     : httpStatusCode;
             }
         }
@@ -73,7 +73,7 @@ internal static class GraphQlClientExtensions
                         response.Data.SelectToken("$.." + lCaseFirstLetterQPropertyName)
                             .ToObject<T>(),
                     Code = httpStatusCode == HttpStatusCode.OK
-                        ? (HttpStatusCode)200
+                        ? HttpStatusCode.OK
                         : httpStatusCode
                 };
 
